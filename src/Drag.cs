@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class Drag : MonoBehaviour {
+
+	Vector3 point;
+	Vector3 offsetval;
+	GameObject obj;
+	public static bool ishit=true;
+	// Use this for initialization
+	void Start () 
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+		
+		
+	}
+	
+	void OnMouseDown()
+	{
+		point=Camera.main.WorldToScreenPoint(this.gameObject.transform.position);
+		offsetval=this.gameObject.transform.position-Camera.main.WorldToScreenPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z));
+		
+	}
+	
+	void OnMouseDrag()
+	{
+		
+		
+		Vector3 posotion=new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z);
+		Vector3 currentpos=Camera.main.ScreenToWorldPoint(posotion);
+		this.gameObject.transform.position=currentpos;
+		
+	}
+
+	void OnCollisionEnter(Collision col1)
+	{
+		if(col1.gameObject.name=="truck"||col1.gameObject.name=="base")
+			ishit=true;
+		
+		if (col1.gameObject.name=="platform")
+				ishit=false;
+		
+	}
+
+}

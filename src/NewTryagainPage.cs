@@ -1,0 +1,133 @@
+using UnityEngine;
+
+
+
+public class newTryagainPage : MonoBehaviour {
+
+	GUITexture newTryagainBtn;
+	
+	GUITexture newTryagainHomeBtn;
+	
+	GUITexture newTryagainblurBoard;
+	
+	GUITexture newTryagainMGamesBtn;
+	
+	GUITexture newTryagainAgainBoard;
+	
+	public string levelName;
+	public GUIStyle lableStyle;
+
+	void Awake()
+	{
+	        
+	}
+	
+	void OnEnable () 
+	{			
+
+
+	}
+	
+	void Start () {
+		
+		levelName = Application.loadedLevelName;
+		Debug.Log("levelname====="+Application.loadedLevelName);
+
+		newTryagainblurBoard = GameObject.Find("newTryagainblurBoard").guiTexture;
+		newTryagainblurBoard.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+
+		newTryagainBtn = GameObject.Find("newTryagainBtn").guiTexture;
+		newTryagainBtn.pixelInset = GUIController.scaledRect(0,0,newTryagainBtn.gameObject.guiTexture.pixelInset.width,
+		                                                          newTryagainBtn.gameObject.guiTexture.pixelInset.height);	
+		
+
+		newTryagainHomeBtn = GameObject.Find("newTryagainHomeBtn").guiTexture;
+		newTryagainHomeBtn.pixelInset = GUIController.scaledRect(0,0,newTryagainHomeBtn.gameObject.guiTexture.pixelInset.width,newTryagainHomeBtn.gameObject.guiTexture.pixelInset.height);
+
+		
+
+		newTryagainMGamesBtn = GameObject.Find("newTryagainMGamesBtn").guiTexture;
+		newTryagainMGamesBtn.pixelInset = GUIController.scaledRect(0,0,newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.width,
+		                                                          newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.height);
+
+		newTryagainAgainBoard = GameObject.Find("newTryagainAgainBoard").guiTexture;
+		newTryagainAgainBoard.pixelInset = GUIController.scaledRect(0,0,newTryagainAgainBoard.gameObject.guiTexture.pixelInset.width, 
+		                                                            newTryagainAgainBoard.gameObject.guiTexture.pixelInset.height);
+
+		
+	}
+	
+	
+	void Update()
+	{	
+		if (Input.GetMouseButtonDown(0) && WebViewTest.ismoreGamesShowing == false)
+		{
+			MovementControl (Input.mousePosition);
+		}
+	}	
+	
+	
+	void OnGUI()
+	{	
+		ScaleController.setGUIScale();
+
+		GUI.depth = -1;			
+		if(JControlledCar.isRequestToChangeTruck)
+		{
+		    GUI.Label(new Rect(0, 730, 1280, 0), "Truck not suitable for this level", lableStyle);
+		}
+	}
+
+	void MovementControl(Vector2 position)
+	{
+		
+		if(newTryagainMGamesBtn.GetScreenRect().Contains(position) && JControlledCar.isTryagainShowing)
+		{
+			OBMENOAdsManager.Instance.ShowMoreGames();
+			
+			Debug.Log("more game pressed");
+			JControlledCar.levelfail = false;
+		}
+				
+		if(newTryagainBtn.GetScreenRect().Contains(position) && JControlledCar.isTryagainShowing)
+		{
+            if (selectedBikeData.mee)
+            {
+                selectedBikeData.mee.cameFromTruckSel = false;
+            }
+        	JControlledCar.started = false;
+
+			JControlledCar.levelfail = false;
+			Application.LoadLevel(levelName);				
+
+			Time.timeScale = 1;
+			
+			if (LevelController.isPause)
+				AudioListener.volume = 0;
+			else
+				AudioListener.volume = 1;
+
+			JControlledCar.mee.tryAgainBg.gameObject.SetActive (false);
+
+			JControlledCar.isTryagainShowing = false;
+
+		}
+		
+		if(newTryagainHomeBtn.GetScreenRect().Contains(position) && JControlledCar.isTryagainShowing)
+		{	
+			Time.timeScale = 1;
+			
+			JControlledCar.levelfail = false;
+			Application.LoadLevel("NewMenu");
+
+			if (LevelController.isPause)
+				AudioListener.volume = 0;
+			else
+				AudioListener.volume = 1;
+
+			JControlledCar.mee.tryAgainBg.gameObject.SetActive (false);
+		}					
+	}	
+
+
+}
