@@ -238,8 +238,8 @@ public class JControlledCar : JCar {
 		isaccelarate = multitouch.accelG;
 		isbrake = multitouch.deAccelG;
 		steeringangle = steerworking.wheelAngle;
-		isreverse = changetexture.swipegear;
-		ispark = changetexture.park;
+		isreverse = swipe1.swipegear;
+		ispark = swipe1.park;
 		// Negated because that counter's value is read here with the opposite sign.
 		timeseconds = -newsmoothfollow.roundedRestSeconds;
 		
@@ -371,9 +371,9 @@ public class JControlledCar : JCar {
 	}
 	
 	public void LevelFail(){
-		if(MTSAdsManager.Instance)
+		if(OBMENOAdsManager.Instance)
 		{
-			MTSAdsManager.Instance.ShowPopupAd(GameState.LEVEL_FAIL);
+			OBMENOAdsManager.Instance.ShowPopupAd(GameState.LEVEL_FAIL);
 		}
 
 
@@ -399,9 +399,9 @@ public class JControlledCar : JCar {
 	void levelfailAdd()
 	{
 		Debug.Log ("in jcontrol_level_fail");
-		if(MTSAdsManager.Instance)
+		if(OBMENOAdsManager.Instance)
 		{
-			MTSAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
+			OBMENOAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
 		}
 
 		Time.timeScale = 0;

@@ -33,7 +33,7 @@ public class newMenuScript : MonoBehaviour
 		}
 	
 		JControlledCar.started = false;
-		Levelcomplete.cameFromLevelCompeter = false;	
+		newLevelComplete.cameFromLevelCompeter = false;	
 		TEX_TAP_TO_PLAY = GameObject.Find ("TEX_TAP_TO_PLAY");
 		moregames = GameObject.Find ("moregames");
 		
@@ -124,9 +124,10 @@ public class newMenuScript : MonoBehaviour
 			if (Physics.Raycast (ray, out hit2, 100.0f)) {
 				if (hit2.collider.gameObject.name == "TEX_TAP_TO_PLAY") {
 					Debug.Log ("on TEX_TAP_TO_PLAY");
-					if (isTapToPlay)
+					if (isTapToPlay) {
 						Loading.levelName = "TruckSelection";
-					Application.LoadLevel("Loading");
+						Application.LoadLevel("Loading");
+					}
 				} else if (hit2.collider.gameObject.name == "moregames") {
 					Debug.Log ("on moregames");
 					OBMENOAdsManager.Instance.ShowMoreGames();

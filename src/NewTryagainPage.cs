@@ -37,21 +37,21 @@ public class newTryagainPage : MonoBehaviour {
 		newTryagainblurBoard.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 
 		newTryagainBtn = GameObject.Find("newTryagainBtn").guiTexture;
-		newTryagainBtn.pixelInset = GUIController.scaledRect(0,0,newTryagainBtn.gameObject.guiTexture.pixelInset.width,
+		newTryagainBtn.pixelInset = ScaleController.scaledRect(0,0,newTryagainBtn.gameObject.guiTexture.pixelInset.width,
 		                                                          newTryagainBtn.gameObject.guiTexture.pixelInset.height);	
 		
 
 		newTryagainHomeBtn = GameObject.Find("newTryagainHomeBtn").guiTexture;
-		newTryagainHomeBtn.pixelInset = GUIController.scaledRect(0,0,newTryagainHomeBtn.gameObject.guiTexture.pixelInset.width,newTryagainHomeBtn.gameObject.guiTexture.pixelInset.height);
+		newTryagainHomeBtn.pixelInset = ScaleController.scaledRect(0,0,newTryagainHomeBtn.gameObject.guiTexture.pixelInset.width,newTryagainHomeBtn.gameObject.guiTexture.pixelInset.height);
 
 		
 
 		newTryagainMGamesBtn = GameObject.Find("newTryagainMGamesBtn").guiTexture;
-		newTryagainMGamesBtn.pixelInset = GUIController.scaledRect(0,0,newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.width,
+		newTryagainMGamesBtn.pixelInset = ScaleController.scaledRect(0,0,newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.width,
 		                                                          newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.height);
 
 		newTryagainAgainBoard = GameObject.Find("newTryagainAgainBoard").guiTexture;
-		newTryagainAgainBoard.pixelInset = GUIController.scaledRect(0,0,newTryagainAgainBoard.gameObject.guiTexture.pixelInset.width, 
+		newTryagainAgainBoard.pixelInset = ScaleController.scaledRect(0,0,newTryagainAgainBoard.gameObject.guiTexture.pixelInset.width, 
 		                                                            newTryagainAgainBoard.gameObject.guiTexture.pixelInset.height);
 
 		
@@ -102,7 +102,7 @@ public class newTryagainPage : MonoBehaviour {
 
 			Time.timeScale = 1;
 			
-			if (LevelController.isPause)
+			if (mute.mute1)
 				AudioListener.volume = 0;
 			else
 				AudioListener.volume = 1;
@@ -120,7 +120,7 @@ public class newTryagainPage : MonoBehaviour {
 			JControlledCar.levelfail = false;
 			Application.LoadLevel("NewMenu");
 
-			if (LevelController.isPause)
+			if (mute.mute1)
 				AudioListener.volume = 0;
 			else
 				AudioListener.volume = 1;

@@ -38,9 +38,9 @@ public class newGameWinScript : MonoBehaviour {
 	string text;
 	void Awake()
 	{
-		if (MTSAdsManager.Instance)
+		if (OBMENOAdsManager.Instance)
 		{
-			MTSAdsManager.Instance.ShowPopupAd(GameState.LEVEL_COMPLETE);
+			OBMENOAdsManager.Instance.ShowPopupAd(GameState.LEVEL_COMPLETE);
 		}
 	}
 	void Start () 
@@ -232,9 +232,9 @@ public class newGameWinScript : MonoBehaviour {
 
 	}
 	void foradd(){
-		if (MTSAdsManager.Instance)
+		if (OBMENOAdsManager.Instance)
 		{
-			MTSAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
+			OBMENOAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 		}
 	}
 
@@ -279,7 +279,7 @@ public class newGameWinScript : MonoBehaviour {
 			draw3Stars=true;
 			levelscore=5000;
 		}
-		else if (_totalSecs > 90 && _totalSecs < 180) {
+		else if (_totalSecs >= 90 && _totalSecs < 180) {
 			
 			draw2Stars=true;
 			levelscore=3000;

@@ -50,7 +50,7 @@ public class pausescreen : MonoBehaviour {
 			JControlledCar.started = false;
 			Application.LoadLevel(levelName);
 			Time.timeScale = 1;
-			if (LevelController.isPause) {
+			if (mute.mute1) {
 				AudioListener.volume = 0;						
 			}
 			else {
@@ -64,7 +64,7 @@ public class pausescreen : MonoBehaviour {
 			Time.timeScale = 1;
 			PauseController.SharedInstance.IsPauseDisbled();
 			this.gameObject.SetActive(false);
-			if (LevelController.isPause) {
+			if (mute.mute1) {
 				AudioListener.volume = 0;						
 			}
 			else {
@@ -73,13 +73,13 @@ public class pausescreen : MonoBehaviour {
 		}		
 		if(mGamesBtn.GetScreenRect().Contains(position) && !mgamesclicked){
 			
-			MTSAdsManager.Instance.ShowMoreGames();
+			OBMENOAdsManager.Instance.ShowMoreGames();
 		}
 		
 		if(homeBtn.GetScreenRect().Contains(position)){
 			Time.timeScale = 1;
 			Application.LoadLevel("NewMenu");
-			if (LevelController.isPause) {
+			if (mute.mute1) {
 				AudioListener.volume = 0;						
 			}
 			else {

@@ -1,0 +1,4 @@
+/// <summary>
+/// The kind of press effect of an OnMouseDownEffect; nothing reads it.
+/// </summary>
+public enum MyEffectType { None }
