@@ -33,6 +33,7 @@ public class Host
 		string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0 || words[0].StartsWith("#")) return;
 		string rest = line.Trim().Substring(words[0].Length).Trim();
+		int loads = Engine.Loads;
 		switch (words[0])
 		{
 			case "load": Application.LoadLevel(rest); Frame(); break;
@@ -51,13 +52,15 @@ public class Host
 			case "drag": Pointer(Named(words[1]), new Vector3(Number(words[2]), Number(words[3]), 0), true); break;
 			case "key": Engine.KeysDown.Add(rest); Frame(); break;
 			case "tilt": Engine.Acceleration = new Vector3(Number(rest), 0, 0); Frame(); break;
-			case "hit": Named("truck").SendMessage("OnCollisionEnter", new Collision(Named(rest))); Frame(); break;
-			case "enter": Named("truck").SendMessage("OnTriggerEnter", Named(rest).collider); Frame(); break;
+			case "hit": Contact("OnCollisionEnter", new Collision(Named(rest))); break;
+			case "enter": Contact("OnTriggerEnter", Named(rest).collider); break;
 			case "show": Show(); break;
 			case "inspect": Inspect(Named(rest)); break;
 			case "prefs": foreach (var p in PlayerPrefs.values) output.WriteLine(p.Key + " " + p.Value); break;
 			default: output.WriteLine("unknown command: " + words[0]); break;
 		}
+		// A scene that a tap, key or contact loaded gets its first frame, as `load` gives it.
+		if (loads != Engine.Loads && words[0] != "load" && words[0] != "wait") Frame();
 	}
 
 	/// <summary>One frame, and the camera intro's animation event one second after its Animator starts.</summary>
@@ -69,6 +72,14 @@ public class Host
 		if (animator == null || !animator.enabled) { animatorOnSince = -1; return; }
 		if (animatorOnSince < 0) animatorOnSince = Time.time;
 		else if (Time.time >= animatorOnSince + 1 - 1e-4f) { animatorOnSince = -1; camera.SendMessage("DisableAnimatorController"); }
+	}
+
+	/// <summary>A frame in whose physics step the truck meets something.</summary>
+	void Contact(string message, object what)
+	{
+		GameObject truck = Named("truck");
+		Engine.Contacts.Add(() => truck.SendMessage(message, what));
+		Frame();
 	}
 
 	/// <summary>The active object of that name, else a hidden one.</summary>
@@ -134,6 +145,7 @@ public class Host
 
 	void Show()
 	{
+		output.WriteLine(string.Format(CultureInfo.InvariantCulture, "time {0:0.##}, timeScale {1}, volume {2}", Time.time, Time.timeScale, AudioListener.volume));
 		foreach (GameObject go in Engine.AllObjects.Where(o => o.activeInHierarchy))
 		{
 			string line = go.name;

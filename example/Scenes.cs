@@ -160,7 +160,7 @@ public static class Scenes
 		Box("load", 6, 1, 10).AddComponent<Drag>();
 		GameObject mover = Box("movingObstacle", -10, 0, 60, 3);
 		wpobstacle path = mover.AddComponent<wpobstacle>();
-		path.waypoints = new[] { Obj("waypoint1", null, -10, 0, 70).transform, Obj("waypoint2", null, 10, 0, 70).transform };
+		path.waypoints = new[] { Obj("waypoint1", null, -10, 0, 65).transform, Obj("waypoint2", null, 0, 0, 65).transform };
 		Obj("tyre1", mover, -11, -0.5f, 60).tag = "tyre";
 		Obj("tyre2", mover, -9, -0.5f, 60).tag = "tyre";
 		Obj("tyres").AddComponent<tyrerotate>();

@@ -87,7 +87,7 @@ public class iTween : MonoBehaviour
 	void Update()
 	{
 		elapsed += Time.deltaTime;
-		if (elapsed < delay) return;
+		if (elapsed < delay - 1e-4f) return;
 		if (!running && !from)
 		{
 			startVector = Vector;
@@ -97,6 +97,7 @@ public class iTween : MonoBehaviour
 		}
 		running = true;
 		float t = time <= 0 ? 1 : (elapsed - delay) / time;
+		if (t > 1 - 1e-4f) t = 1;
 		Apply(t);
 		if (t < 1) return;
 		Destroy(this);

@@ -118,11 +118,12 @@ namespace UnityEngine
 
 		static void Record(string kind, string what, Rect r)
 		{
-			Vector3 a = matrix.MultiplyPoint(new Vector3(r.x, r.y, 0)), b = matrix.MultiplyPoint(new Vector3(r.x + r.width, r.y + r.height, 0));
-			Vector3 x = matrix.MultiplyPoint(new Vector3(1, 0, 0)) - matrix.MultiplyPoint(Vector3.zero);
-			float angle = Mathf.Atan2(x.y, x.x) * Mathf.Rad2Deg;
+			// The rect's centre through GUI.matrix, its size scaled and the matrix's turn named apart.
+			Vector3 c = matrix.MultiplyPoint(r.center), o = matrix.MultiplyPoint(Vector3.zero);
+			Vector3 x = matrix.MultiplyPoint(new Vector3(1, 0, 0)) - o, y = matrix.MultiplyPoint(new Vector3(0, 1, 0)) - o;
+			float w = r.width * x.magnitude / 2, h = r.height * y.magnitude / 2, angle = Mathf.Atan2(x.y, x.x) * Mathf.Rad2Deg;
 			Engine.Drawn.Add(string.Format(CultureInfo.InvariantCulture, "{0} \"{1}\" at ({2:0.#}, {3:0.#}) to ({4:0.#}, {5:0.#}){6}",
-				kind, what, a.x, a.y, b.x, b.y, Mathf.Abs(angle) > 0.01f ? string.Format(CultureInfo.InvariantCulture, " turned {0:0.#}", angle) : ""));
+				kind, what, c.x - w, c.y - h, c.x + w, c.y + h, Mathf.Abs(angle) > 0.01f ? string.Format(CultureInfo.InvariantCulture, " turned {0:0.#}", angle) : ""));
 		}
 	}
 }
