@@ -113,12 +113,9 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void FlipAndTriggersAndLevelProps()
+	public void FlipAndTriggers()
 	{
-		Game game = new Game();
-		game.Do("load Level4", "wait 3", "drag load 300 300");
-		Assert.Equal(new Vector3(300, 300, 10 - Camera.main.transform.position.z), Camera.main.WorldToScreenPoint(Host.Named("load").transform.position));
-		game.Do("tap start");
+		Game game = Game.Started("Level4");
 		Host.Named("truck").transform.rotation = Quaternion.Euler(40, 90, 170);
 		game.Do("key r");
 		Assert.Equal(new Vector3(0, 1.5f, 0), Host.Named("truck").transform.position);
@@ -128,14 +125,21 @@ public class LevelTests
 		Assert.False(Game.Shown("arw01ToBeHide") || Game.Shown("arw01ToBeHide2") || Game.Shown("arw01ToBeHide3"));
 		game.Do("enter trigger7", "enter trigger8", "enter trigger9");
 		Assert.True(Game.Shown("arw01ToBeHide") && Game.Shown("arw01ToBeHide2") && Game.Shown("arw01ToBeHide3"));
+	}
 
-		game.Do("wait 1");
-		float turned = Host.Named("tyre1").transform.localRotation.eulerAngles.z;
-		Assert.True(wpobstacle.tyrestop && turned > 0);
+	[Fact]
+	public void LoadFollowsTheDragAndTheObstacleDrivesItsWaypointsAfterTheStart()
+	{
+		Game game = new Game();
+		game.Do("load Level1", "wait 3", "drag load 300 300");
+		Assert.Equal(new Vector3(300, 300, 10 - Camera.main.transform.position.z), Camera.main.WorldToScreenPoint(Host.Named("load").transform.position));
+		Assert.Equal(new Vector3(-10, 0, 60), Host.Named("movingObstacle").transform.position);
+		game.Do("tap start", "wait 1");
+		Assert.True(wpobstacle.tyrestop && Host.Named("tyre1").transform.localRotation.eulerAngles.z > 0);
 		game.Do("wait 2.5");
 		Assert.Equal(new Vector3(0, 0, 65), Host.Named("movingObstacle").transform.position);
 		Assert.False(wpobstacle.tyrestop);
-		turned = Host.Named("tyre1").transform.localRotation.eulerAngles.z;
+		float turned = Host.Named("tyre1").transform.localRotation.eulerAngles.z;
 		game.Do("wait 0.5");
 		Assert.Equal(turned, Host.Named("tyre1").transform.localRotation.eulerAngles.z);
 	}
