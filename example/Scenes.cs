@@ -40,7 +40,6 @@ public static class Scenes
 	{
 		GUITexture texture = Obj(name, parent, x, y, z).AddComponent<GUITexture>();
 		texture.pixelInset = new Rect(0, 0, width, height);
-		texture.texture = new Texture2D(name);
 		return texture;
 	}
 
@@ -104,7 +103,7 @@ public static class Scenes
 		Gui("accelerator", 0.84f, 0.05f, 150, 200, controls);
 		Gui("brake", 0.68f, 0.05f, 150, 200, controls);
 		GUITexture steering = Gui("steering", 0.03f, 0.05f, 240, 240, controls);
-		steering.gameObject.AddComponent<steerworking>().wheelTexture = (Texture2D)steering.texture;
+		steering.gameObject.AddComponent<steerworking>().wheelTexture = new Texture2D("steering");
 		GUITexture gearset = Gui("gearset", 0.5f, 0.02f, 180, 230, controls);
 		GUITexture gear = Gui("gear", 0.5f, 0.02f, 85, 85, controls, 2);
 		swipe1 lever = gear.gameObject.AddComponent<swipe1>();

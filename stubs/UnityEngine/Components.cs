@@ -21,7 +21,6 @@ namespace UnityEngine
 	{
 		public Rect pixelInset;
 		public Color color = Color.white;
-		public Texture texture;
 
 		/// <summary>pixelInset moved by the viewport position, in pixels from the bottom left.</summary>
 		public Rect GetScreenRect()
@@ -41,7 +40,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60;
-		public float orthographicSize = 5;
 
 		public static Camera main
 		{
@@ -52,7 +50,8 @@ namespace UnityEngine
 			}
 		}
 
-		float PixelsPerUnit { get { return Screen.height / (2 * orthographicSize); } }
+		// An orthographic view 10 units high.
+		float PixelsPerUnit { get { return Screen.height / 10f; } }
 
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
@@ -94,9 +93,8 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; Debug.Log("[audio] play " + (clip == null ? "nothing" : clip.name)); }
-		public void Stop() { isPlaying = false; }
+		public void Play() { Debug.Log("[audio] play " + (clip == null ? "nothing" : clip.name)); }
+		public void Stop() { }
 	}
 
 	public static class AudioListener { public static float volume = 1; }

@@ -111,7 +111,6 @@ namespace UnityEngine
 		public static float Asin(float f) { return (float)Math.Asin(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Max(float a, float b) { return Math.Max(a, b); }
-		public static float Min(float a, float b) { return Math.Min(a, b); }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0, 1); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }

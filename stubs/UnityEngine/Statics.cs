@@ -30,7 +30,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return Engine.MousePosition; } }
 		public static Vector3 acceleration { get { return Engine.Acceleration; } }
 		public static Touch[] touches { get { return Engine.Touches.ToArray(); } }
-		public static int touchCount { get { return Engine.Touches.Count; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.MouseDown; }
 		public static bool GetKeyDown(string key) { return Engine.KeysDown.Contains(key); }
 		public static float GetAxis(string axis) { return 0; }
@@ -82,7 +81,6 @@ namespace UnityEngine
 	public class GUIStyle
 	{
 		public Font font;
-		public int fontSize;
 		public GUIStyleState normal = new GUIStyleState();
 		public RectOffset padding = new RectOffset(0, 0, 0, 0);
 		public static GUIStyle none { get { return new GUIStyle(); } }
