@@ -52,9 +52,11 @@ public class MenuTests
 		Assert.True(Host.Named("road").renderer.materials[0].offsets["_MainTex"].x > 0);
 		Assert.Equal(10f, Host.Named("background").transform.localScale.x, 3);
 
-		game.Do("swipe TEX_TAP_TO_PLAY 0 0");
+		// A tap on TEX_TAP_TO_PLAY would load Loading in its frame: a press without the button shows the effect.
+		game.Do("swipe TEX_TAP_TO_PLAY 0 0", "swipe TEX_TAP_TO_PLAY 0 0");
 		Assert.Single(Host.Named("TEX_TAP_TO_PLAY").GetComponents<iTween>());
-		game.Do("swipe TEX_TAP_TO_PLAY 0 0");
-		Assert.Single(Host.Named("TEX_TAP_TO_PLAY").GetComponents<iTween>());
+		Assert.Equal(2.4f + 0.6f * 0.08f / 0.5f, Host.Named("TEX_TAP_TO_PLAY").transform.localScale.x, 3);
+		game.Do("tap moregames", "tap moregames");
+		Assert.Single(Host.Named("moregames").GetComponents<iTween>());
 	}
 }
