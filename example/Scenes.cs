@@ -169,7 +169,7 @@ public static class Scenes
 	static GameObject Truck()
 	{
 		GameObject truck = Obj("truck");
-		truck.AddComponent<Rigidbody>();
+		truck.AddComponent<Rigidbody>().mass = 2000;
 		truck.AddComponent<AudioSource>().clip = new AudioClip("engine");
 		string[] names = { "wheelFL", "wheelFR", "wheelBL", "wheelBR" };
 		WheelData[] wheels = new WheelData[4];

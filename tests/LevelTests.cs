@@ -46,6 +46,8 @@ public class LevelTests
 		Assert.True(Wheel("wheelBL").motorTorque > 0);
 		Assert.Equal(0, Wheel("wheelFL").motorTorque);
 		Assert.Equal(0.7f, Host.Named("truck").rigidbody.drag);
+		Assert.True(Host.Named("truck").transform.position.z > 0.5f && Car.TotalDistance > 0.5f);
+		Assert.True(Car.CurrentSpeed > 3);
 		game.Do("key t", "wait 0.1");
 		Assert.Equal(JWheelType.Front, Car.wheelDrive);
 		Assert.True(Wheel("wheelFL").motorTorque > 0);
@@ -103,13 +105,13 @@ public class LevelTests
 		Assert.True(SameTurn(Quaternion.Euler(35, 0, 0), Host.Named("gearModeDial").transform.localRotation));
 		Assert.True(SameTurn(Quaternion.Euler(51, 0, 0), Host.Named("driveDial").transform.localRotation));
 
+		// With no pedal and no drag the truck keeps its speed; the distance counts every step but the last.
 		Host.Named("truck").rigidbody.velocity = new Vector3(0, 0, 10);
-		Host.Named("truck").transform.position += new Vector3(0, 0, 25);
-		game.Do("wait 0.1");
+		game.Do("wait 1");
 		Assert.Equal(36, Car.CurrentSpeed, 3);
-		Assert.Equal(25, Car.TotalDistance, 3);
+		Assert.Equal(9.8f, Car.TotalDistance, 3);
 		Assert.True(SameTurn(Quaternion.Euler(0, 36 * 1.2f, 0), Host.Named("speedDial").transform.localRotation));
-		Assert.True(SameTurn(Quaternion.Euler(-36 * 0.25f, 0, 0), Host.Named("odometer0").transform.localRotation));
+		Assert.True(SameTurn(Quaternion.Euler(-36 * 0.098f, 0, 0), Host.Named("odometer0").transform.localRotation));
 	}
 
 	[Fact]

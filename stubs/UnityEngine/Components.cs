@@ -1,6 +1,8 @@
 // Stand-in for the Unity 4 engine (UnityEngine): the built-in components as plain data, with the
-// screen mapping of GUITexture and an orthographic Camera. No physics, rendering or sound runs.
+// screen mapping of GUITexture and an orthographic Camera. Physics is the least motion a body's
+// wheels give it (Rigidbody.Move); no rendering or sound runs.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -73,13 +75,27 @@ namespace UnityEngine
 	public class WheelCollider : Component
 	{
 		public float motorTorque, brakeTorque, steerAngle, rpm;
+		public float radius = 0.5f;
 	}
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float drag;
+		public float mass = 1, drag;
 		public bool isKinematic;
+
+		/// <summary>One physics step: the torque of the wheels under the body pushes it along its forward,
+		/// drag slows it, velocity moves it, and the wheels' rpm follows. No steering, gravity or collisions.</summary>
+		internal void Move(float step)
+		{
+			WheelCollider[] wheels = gameObject.Subtree().SelectMany(o => o.GetComponents<WheelCollider>()).ToArray();
+			Vector3 forward = transform.forward;
+			velocity = velocity + forward * (wheels.Sum(w => w.motorTorque / w.radius) / mass * step);
+			velocity = velocity * Mathf.Max(0, 1 - drag * step);
+			transform.position = transform.position + velocity * step;
+			float speed = Vector3.Dot(velocity, forward);
+			foreach (WheelCollider w in wheels) w.rpm = speed / (2 * (float)System.Math.PI * w.radius) * 60;
+		}
 	}
 
 	public class Renderer : Component
