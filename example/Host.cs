@@ -100,7 +100,7 @@ public class Host
 	/// <summary>The GUITexture in front under a point, else the collider a ray from the camera meets.</summary>
 	static GameObject Under(Vector3 point)
 	{
-		GameObject front = Engine.AllObjects.Where(o => o.activeInHierarchy && o.guiTexture && o.guiTexture.enabled && o.guiTexture.GetScreenRect().Contains(point))
+		GameObject front = Engine.ActiveObjects.Where(o => o.guiTexture && o.guiTexture.enabled && o.guiTexture.GetScreenRect().Contains(point))
 			.OrderByDescending(o => o.transform.position.z).FirstOrDefault();
 		RaycastHit hit;
 		if (front == null && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(point), out hit, 100f)) front = hit.collider.gameObject;
@@ -146,7 +146,7 @@ public class Host
 	void Show()
 	{
 		output.WriteLine(string.Format(CultureInfo.InvariantCulture, "time {0:0.##}, timeScale {1}, volume {2}", Time.time, Time.timeScale, AudioListener.volume));
-		foreach (GameObject go in Engine.AllObjects.Where(o => o.activeInHierarchy))
+		foreach (GameObject go in Engine.ActiveObjects)
 		{
 			string line = go.name;
 			if (go.guiTexture) line += " " + go.guiTexture.GetScreenRect();

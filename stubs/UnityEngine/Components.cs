@@ -47,7 +47,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				GameObject go = Engine.objects.Find(o => o.tag == "MainCamera" && !o.prefab && o.activeInHierarchy && o.camera);
+				GameObject go = Engine.ActiveObjects.FirstOrDefault(o => o.tag == "MainCamera" && o.camera);
 				return go == null ? null : go.camera;
 			}
 		}
@@ -139,10 +139,10 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
 		{
 			hit = new RaycastHit { distance = float.MaxValue };
-			foreach (GameObject go in Engine.objects)
+			foreach (GameObject go in Engine.ActiveObjects)
 			{
 				Collider c = go.collider;
-				if (c == null || go.prefab || !go.activeInHierarchy) continue;
+				if (c == null) continue;
 				Vector3 p = go.transform.position, s = go.transform.localScale;
 				float d = (p.z - ray.origin.z) * ray.direction.z;
 				if (Mathf.Abs(ray.origin.x - p.x) <= Mathf.Abs(s.x) / 2 && Mathf.Abs(ray.origin.y - p.y) <= Mathf.Abs(s.y) / 2

@@ -101,12 +101,12 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			return Engine.objects.FirstOrDefault(o => o.name == name && !o.prefab && o.activeInHierarchy);
+			return Engine.ActiveObjects.FirstOrDefault(o => o.name == name);
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
-			return Engine.objects.Where(o => o.tag == tag && !o.prefab && o.activeInHierarchy).ToArray();
+			return Engine.ActiveObjects.Where(o => o.tag == tag).ToArray();
 		}
 
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
