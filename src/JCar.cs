@@ -7,8 +7,8 @@ public class JCar : MonoBehaviour {
 	public JWheelType wheelDrive = JWheelType.Back;
 	public WheelData[] wheels;
 	public GameObject checkForActive;
-	// Gear 0 is reverse; gears 1 and up drive forward.
-	public float[] gearRatios = { -3.5f, 3.5f, 2.5f, 1.8f, 1.3f, 1f };
+	// Gear 0 is reverse; gears 1 and up drive forward. Each ratio includes a final drive of 4.
+	public float[] gearRatios = { -14f, 14f, 10f, 7.2f, 5.2f, 4f };
 	public float maxSteerAngle = 30f;
 	public float maxTorque = 100f;
 	public float idleRPM = 800f;

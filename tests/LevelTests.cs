@@ -60,7 +60,11 @@ public class LevelTests
 		game.Do("swipe gear 0 -100", "wait 0.1");
 		Assert.Equal(1, Car.CurrentGear);
 
-		game.Do("release accelerator", "hold brake");
+		game.Do("wait 4");
+		Assert.Equal(2, Car.CurrentGear);
+		Assert.True(Car.MotorRPM > Car.shiftDownRPM && Car.MotorRPM < Car.shiftUpRPM);
+		game.Do("release accelerator", "hold brake", "wait 1");
+		Assert.Equal(1, Car.CurrentGear);
 		Assert.True(Host.Named("lRedLight").renderer.enabled && Host.Named("rRedLight").renderer.enabled);
 		Assert.Equal(5f, Host.Named("truck").rigidbody.drag);
 		game.Do("release brake");
