@@ -230,6 +230,14 @@ public class JControlledCar : JCar {
 		drivepos = driver.transform.position; 
 		driverrotation = this.transform.rotation;
 		
+		if (Input.GetMouseButtonDown(0)) {
+			// Taps are ignored while the more-games view is open.
+			if(WebViewTest.ismoreGamesShowing){
+				
+			}else{
+				MovementControl(Input.mousePosition);
+			}
+		}
 	}
 	
 	//IN FIXED UPDATE
@@ -333,14 +341,6 @@ public class JControlledCar : JCar {
 		
 		HandleMotor(state.x, torqueFactor );
 		
-		if (Input.GetMouseButtonDown(0)) {
-			// Taps are ignored while the more-games view is open.
-			if(WebViewTest.ismoreGamesShowing){
-				
-			}else{
-				MovementControl(Input.mousePosition);
-			}
-		}
 		// Holds the truck still while the start button is waiting, until MovementControl clears
 		// showStart.
 		if(showStart == true)

@@ -7,6 +7,7 @@ public class OutcomeTests
 	public void PauseStopsPlayAndItsButtonsCloseRetryGoHomeAndShowMoreGames()
 	{
 		Game game = Game.Started("Level1");
+		Time.timeScale = 0.5f; // the tap's frame runs no physics step
 		string paused = game.Do("tap pause", "show");
 		Assert.True(Game.Shown("PauseScreen"));
 		Assert.Contains("timeScale 0, volume 0", paused);
