@@ -23,7 +23,7 @@ public class Drag : MonoBehaviour {
 	void OnMouseDown()
 	{
 		point=Camera.main.WorldToScreenPoint(this.gameObject.transform.position);
-		offsetval=this.gameObject.transform.position-Camera.main.WorldToScreenPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z));
+		offsetval=this.gameObject.transform.position-Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z));
 		
 	}
 	
@@ -33,7 +33,7 @@ public class Drag : MonoBehaviour {
 		
 		Vector3 posotion=new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z);
 		Vector3 currentpos=Camera.main.ScreenToWorldPoint(posotion);
-		this.gameObject.transform.position=currentpos;
+		this.gameObject.transform.position=currentpos+offsetval;
 		
 	}
 

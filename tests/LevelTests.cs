@@ -139,6 +139,14 @@ public class LevelTests
 		Game game = new Game();
 		game.Do("load Level1", "wait 3", "drag load 300 300");
 		Assert.Equal(new Vector3(300, 300, 10 - Camera.main.transform.position.z), Camera.main.WorldToScreenPoint(Host.Named("load").transform.position));
+		// Grabbed 20 pixels right of its pivot, the load keeps that offset from the pointer.
+		Engine.MousePosition = new Vector3(320, 300, 0);
+		Host.Named("load").SendMessage("OnMouseDown");
+		Engine.MousePosition = new Vector3(420, 200, 0);
+		Host.Named("load").SendMessage("OnMouseDrag");
+		Vector3 moved = Camera.main.WorldToScreenPoint(Host.Named("load").transform.position);
+		Assert.Equal(400, moved.x, 3);
+		Assert.Equal(200, moved.y, 3);
 		Assert.Equal(new Vector3(-10, 0, 60), Host.Named("movingObstacle").transform.position);
 		game.Do("tap start", "wait 1");
 		Assert.True(wpobstacle.tyrestop && Host.Named("tyre1").transform.localRotation.eulerAngles.z > 0);
