@@ -32,7 +32,7 @@ public class OnMouseDownEffect : MonoBehaviour
         }
         if (posY)
         {
-            iTween.MoveFrom(gameObject, iTween.Hash("y", gameObject.transform.localPosition.y-0.1f, "time", 0.5f));
+            iTween.MoveFrom(gameObject, iTween.Hash("y", gameObject.transform.position.y-0.1f, "time", 0.5f));
         }
         
 		if(!HideScoresRestrict)
