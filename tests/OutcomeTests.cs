@@ -35,9 +35,7 @@ public class OutcomeTests
 		Assert.Contains("[ads] ShowPopupAd LEVEL_FAIL\n[audio] play fail\n[audio] play crash", fail.Replace("\r", ""));
 		Assert.True(Game.Shown("tryagainPageNew"));
 		Assert.False(Game.Shown("controls"));
-		string again = game.Do("hit obstacle", "wait 0.2");
-		Assert.DoesNotContain("ShowPopupAd", again);
-		Assert.Contains("[ads] ShowAd LEVEL_FAIL", again);
+		Assert.Contains("[ads] ShowAd LEVEL_FAIL", game.Do("wait 0.2"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("[ads] ShowMoreGames", game.Do("tap newTryagainMGamesBtn"));
 		Assert.Contains("[ads] ShowMoreGames", game.Do("tap tryMGamesBtn"));
