@@ -350,7 +350,7 @@ public class JControlledCar : JCar {
 	
 	
 	void OnCollisionEnter (Collision col){
-		// An object named or tagged "obstacle" fails the level, once while the try-again screen shows;
+		// An object named or tagged "obstacle" fails the level unless the try-again screen already shows;
 		// reaching "Destination" loads the completion scene, or the win scene on level 12.
 		if((col.gameObject.name == "obstacle" || col.gameObject.tag == "obstacle") && !isTryagainShowing)
 		{
