@@ -95,8 +95,8 @@ public class JControlledCar : JCar {
 		pausebg = GameObject.Find ("PauseScreen");
 		pausebg.SetActive (false);
 
-		tryAgainBg = GameObject.Find("tryagainPageNew").gameObject;
-		tryAgainBg.gameObject.SetActive (false);
+		tryAgainBg = GameObject.Find("tryagainPageNew");
+		tryAgainBg.SetActive (false);
 		isTryagainShowing = false;
 		ispark = false;
 			
@@ -120,16 +120,16 @@ public class JControlledCar : JCar {
 			showArr2 = GameObject.Find("arw01ToBeHide2");
 			showArr3 = GameObject.Find("arw01ToBeHide3");
 		}
-		if( currentlevel == 8) showArr.gameObject.SetActive(false);
-		if(currentlevel == 4) showArr.gameObject.SetActive(false);
-		if(currentlevel == 2) showArr.gameObject.SetActive(false);
+		if( currentlevel == 8) showArr.SetActive(false);
+		if(currentlevel == 4) showArr.SetActive(false);
+		if(currentlevel == 2) showArr.SetActive(false);
 		
 		if(currentlevel == 4 || currentlevel == 10)  { 
-			showArr3.gameObject.SetActive(false);
-			showArr2.gameObject.SetActive(false);
+			showArr3.SetActive(false);
+			showArr2.SetActive(false);
 		}
 		MyLights = GameObject.Find("TruckLights");
-		MyLights.gameObject.SetActive(false);
+		MyLights.SetActive(false);
 		if(currentlevel == 1)
 		{
 			HelpPop = GameObject.Find("helpPop");
@@ -383,7 +383,7 @@ public class JControlledCar : JCar {
 		Camera.main.GetComponent<AudioSource>().audio.clip = SoundManager.SharedInstance.aClip[3];
 		Camera.main.GetComponent<AudioSource>().audio.Play();
 		disableLoadDrag = false;
-		tryAgainBg.gameObject.SetActive(true);
+		tryAgainBg.SetActive(true);
 		isTryagainShowing=true;
 		multitouch.controls.SetActive(false);
 		// Time is stopped in levelfailAdd after the ad call, so the freeze starts 0.1 s of scaled
@@ -430,15 +430,15 @@ public class JControlledCar : JCar {
 		// levels 4 and 10.
 		if(cold.gameObject.name == "trigger7")
 		{
-			showArr.gameObject.SetActive(true);
+			showArr.SetActive(true);
 		}
 		else if(cold.gameObject.name == "trigger8")
 		{
-			showArr2.gameObject.SetActive(true);
+			showArr2.SetActive(true);
 		}
 		else if(cold.gameObject.name == "trigger9")
 		{
-			showArr3.gameObject.SetActive(true);
+			showArr3.SetActive(true);
 		}
 	}
 	/// <summary>
@@ -482,7 +482,7 @@ public class JControlledCar : JCar {
 		}
 		// The start tap counts only once, while showStart is true and the try-again screen is
 		// hidden, and it clears showStart.
-		if (start.GetScreenRect().Contains(position) && showStart  && start.gameObject.activeInHierarchy && !tryAgainBg.gameObject.activeInHierarchy) 
+		if (start.GetScreenRect().Contains(position) && showStart  && start.gameObject.activeInHierarchy && !tryAgainBg.activeInHierarchy) 
 		{
 			multitouch.controls.SetActive(true);
 			rigidbody.isKinematic = false;

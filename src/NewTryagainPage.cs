@@ -107,7 +107,7 @@ public class newTryagainPage : MonoBehaviour {
 			else
 				AudioListener.volume = 1;
 
-			JControlledCar.mee.tryAgainBg.gameObject.SetActive (false);
+			JControlledCar.mee.tryAgainBg.SetActive (false);
 
 			JControlledCar.isTryagainShowing = false;
 
@@ -125,7 +125,7 @@ public class newTryagainPage : MonoBehaviour {
 			else
 				AudioListener.volume = 1;
 
-			JControlledCar.mee.tryAgainBg.gameObject.SetActive (false);
+			JControlledCar.mee.tryAgainBg.SetActive (false);
 		}					
 	}	
 

@@ -288,8 +288,8 @@ public class newLevelComplete : MonoBehaviour {
     void SetToActiveButton(GameObject gObject, string loadLevel, int cIndex) {
         loadLevelName = loadLevel;
         currentIndex = cIndex;
-        iTween.ScaleTo(gObject.gameObject, iTween.Hash("x", -0.02, "y", -0.02, "time", 0.1, "delay", 0.1, "easetype", "easeInOutQuart"));
-        iTween.ScaleTo(gObject.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.1, "delay", 0.2, "easetype", "easeInOutQuart", "onComplete", "RequestToLoadLevel", "onCompleteTarget", gameObject));
+        iTween.ScaleTo(gObject, iTween.Hash("x", -0.02, "y", -0.02, "time", 0.1, "delay", 0.1, "easetype", "easeInOutQuart"));
+        iTween.ScaleTo(gObject, iTween.Hash("x", 0, "y", 0, "time", 0.1, "delay", 0.2, "easetype", "easeInOutQuart", "onComplete", "RequestToLoadLevel", "onCompleteTarget", gameObject));
     }
     void RequestToLoadLevel() {
         switch (currentIndex) {

@@ -125,14 +125,14 @@ public class newsmoothfollow : MonoBehaviour {
 		yield return new WaitForSeconds(sec);
 		smooth1 = 6.0f;
 		if(JControlledCar.HelpPop){
-			iTween.FadeTo(JControlledCar.HelpPop.gameObject,iTween.Hash("alpha",1,"time",1,"delay",0.2,"easetype","easeincubic"));
+			iTween.FadeTo(JControlledCar.HelpPop,iTween.Hash("alpha",1,"time",1,"delay",0.2,"easetype","easeincubic"));
 				StartCoroutine(waitToRemoveHelp());
 		}
 		
 	}
 	IEnumerator waitToRemoveHelp(){
 		yield return new WaitForSeconds(5.0f);
-		iTween.FadeTo(JControlledCar.HelpPop.gameObject,iTween.Hash("alpha",0,"time",1,"delay",0.2,"easetype","easeincubic"));
+		iTween.FadeTo(JControlledCar.HelpPop,iTween.Hash("alpha",0,"time",1,"delay",0.2,"easetype","easeincubic"));
 	}
 	void FixedUpdate(){
 		camviewvalue = JControlledCar.camview;

@@ -75,7 +75,7 @@ public class tryagainScreen : MonoBehaviour {
 				AudioListener.volume = 1;
 			else
 				AudioListener.volume=0;
-			JControlledCar.mee.tryAgainBg.gameObject.SetActive (false);
+			JControlledCar.mee.tryAgainBg.SetActive (false);
 			JControlledCar.isTryagainShowing=false;
 		}
 		if(tryagainHomeBtn.GetScreenRect().Contains(position) && JControlledCar.isTryagainShowing)
@@ -86,7 +86,7 @@ public class tryagainScreen : MonoBehaviour {
 				AudioListener.volume = 1;
 			else
 				AudioListener.volume=0;
-			JControlledCar.mee.tryAgainBg.gameObject.SetActive (false);
+			JControlledCar.mee.tryAgainBg.SetActive (false);
 		}
 				
 	}
