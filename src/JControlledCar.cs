@@ -91,7 +91,7 @@ public class JControlledCar : JCar {
 		camview = 1;
 		
 		pausesymbol = GameObject.Find("pause").guiTexture;
-		pausesymbol.pixelInset = ScaleController.scaledRect(0, 0, pausesymbol.gameObject.guiTexture.pixelInset.width, pausesymbol.gameObject.guiTexture.pixelInset.height);
+		pausesymbol.pixelInset = ScaleController.scaledRect(0, 0, pausesymbol.pixelInset.width, pausesymbol.pixelInset.height);
 		pausebg = GameObject.Find ("PauseScreen");
 		pausebg.SetActive (false);
 
@@ -146,20 +146,20 @@ public class JControlledCar : JCar {
 			// Scales the texture's authored size by Screen.width/1280 and keeps its aspect ratio:
 			// for 256x128 on a 1920-wide screen, xval=2, xdashval=96, ydashval=5, zval=10, so the
 			// inset becomes 384x192.
-			buttoncalculations(instructions.gameObject.guiTexture.pixelInset.width,instructions.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+			buttoncalculations(instructions.pixelInset.width,instructions.pixelInset.height, 1280f, 480f);
 			instructions.pixelInset = new Rect(0, 0, ((Screen.width)/ ydashval), ((Screen.width)/zval));
 			
-			buttoncalculations(InstructinBGBBlack.gameObject.guiTexture.pixelInset.width,InstructinBGBBlack.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+			buttoncalculations(InstructinBGBBlack.pixelInset.width,InstructinBGBBlack.pixelInset.height, 1280f, 480f);
 			InstructinBGBBlack.pixelInset = new Rect(0, 0, ((Screen.width)), ((Screen.width)));
 		}
 			
 			start = GameObject.Find("start").guiTexture;
 			start.gameObject.SetActive(false);
 			
-			buttoncalculations(start.gameObject.guiTexture.pixelInset.width,start.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
+			buttoncalculations(start.pixelInset.width,start.pixelInset.height, 1280f, 480f);
 			start.pixelInset = new Rect(0, 0, ((Screen.width)/ ydashval), ((Screen.width)/zval));
 			
-			timerBgg.pixelInset = ScaleController.scaledRect(0,0, timerBgg.gameObject.guiTexture.pixelInset.width, timerBgg.gameObject.guiTexture.pixelInset.height);
+			timerBgg.pixelInset = ScaleController.scaledRect(0,0, timerBgg.pixelInset.width, timerBgg.pixelInset.height);
 			timerBgg.gameObject.SetActive(false);
 		
 	}

@@ -37,22 +37,22 @@ public class newTryagainPage : MonoBehaviour {
 		newTryagainblurBoard.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
 
 		newTryagainBtn = GameObject.Find("newTryagainBtn").guiTexture;
-		newTryagainBtn.pixelInset = ScaleController.scaledRect(0,0,newTryagainBtn.gameObject.guiTexture.pixelInset.width,
-		                                                          newTryagainBtn.gameObject.guiTexture.pixelInset.height);	
+		newTryagainBtn.pixelInset = ScaleController.scaledRect(0,0,newTryagainBtn.pixelInset.width,
+		                                                          newTryagainBtn.pixelInset.height);	
 		
 
 		newTryagainHomeBtn = GameObject.Find("newTryagainHomeBtn").guiTexture;
-		newTryagainHomeBtn.pixelInset = ScaleController.scaledRect(0,0,newTryagainHomeBtn.gameObject.guiTexture.pixelInset.width,newTryagainHomeBtn.gameObject.guiTexture.pixelInset.height);
+		newTryagainHomeBtn.pixelInset = ScaleController.scaledRect(0,0,newTryagainHomeBtn.pixelInset.width,newTryagainHomeBtn.pixelInset.height);
 
 		
 
 		newTryagainMGamesBtn = GameObject.Find("newTryagainMGamesBtn").guiTexture;
-		newTryagainMGamesBtn.pixelInset = ScaleController.scaledRect(0,0,newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.width,
-		                                                          newTryagainMGamesBtn.gameObject.guiTexture.pixelInset.height);
+		newTryagainMGamesBtn.pixelInset = ScaleController.scaledRect(0,0,newTryagainMGamesBtn.pixelInset.width,
+		                                                          newTryagainMGamesBtn.pixelInset.height);
 
 		newTryagainAgainBoard = GameObject.Find("newTryagainAgainBoard").guiTexture;
-		newTryagainAgainBoard.pixelInset = ScaleController.scaledRect(0,0,newTryagainAgainBoard.gameObject.guiTexture.pixelInset.width, 
-		                                                            newTryagainAgainBoard.gameObject.guiTexture.pixelInset.height);
+		newTryagainAgainBoard.pixelInset = ScaleController.scaledRect(0,0,newTryagainAgainBoard.pixelInset.width, 
+		                                                            newTryagainAgainBoard.pixelInset.height);
 
 		
 	}

@@ -154,41 +154,41 @@ public class newLevelComplete : MonoBehaviour {
         setCurrentPosition = 0;
 
         levelUpText = GameObject.Find("levelUpText").guiTexture;
-        levelUpText.pixelInset = scaledRect(0, 0, levelUpText.gameObject.guiTexture.pixelInset.width, levelUpText.gameObject.guiTexture.pixelInset.height);
+        levelUpText.pixelInset = scaledRect(0, 0, levelUpText.pixelInset.width, levelUpText.pixelInset.height);
 
         goodJobText = GameObject.Find("goodJobText").guiTexture;
-        goodJobText.pixelInset = scaledRect(0, 0, goodJobText.gameObject.guiTexture.pixelInset.width, goodJobText.gameObject.guiTexture.pixelInset.height);
+        goodJobText.pixelInset = scaledRect(0, 0, goodJobText.pixelInset.width, goodJobText.pixelInset.height);
 
         Facebook = GameObject.Find("Facebook").guiTexture;
-        guiControl.buttoncalculations((Facebook.gameObject.guiTexture.pixelInset.width), (Facebook.gameObject.guiTexture.pixelInset.height), 1280, 480);
+        guiControl.buttoncalculations(Facebook.pixelInset.width, Facebook.pixelInset.height, 1280, 480);
         Facebook.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         HomeBtn = GameObject.Find("HomeBtn").guiTexture;
-        guiControl.buttoncalculations((HomeBtn.gameObject.guiTexture.pixelInset.width), (HomeBtn.gameObject.guiTexture.pixelInset.height), 1280, 480);
+        guiControl.buttoncalculations(HomeBtn.pixelInset.width, HomeBtn.pixelInset.height, 1280, 480);
         HomeBtn.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         moreGames = GameObject.Find("moreGames").guiTexture;
-        guiControl.buttoncalculations((moreGames.gameObject.guiTexture.pixelInset.width), (moreGames.gameObject.guiTexture.pixelInset.height), 1280, 480);
+        guiControl.buttoncalculations(moreGames.pixelInset.width, moreGames.pixelInset.height, 1280, 480);
         moreGames.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         board = GameObject.Find("board").guiTexture;
-        board.pixelInset = scaledRect(0, 0, board.gameObject.guiTexture.pixelInset.width, board.gameObject.guiTexture.pixelInset.height);
+        board.pixelInset = scaledRect(0, 0, board.pixelInset.width, board.pixelInset.height);
 
         star1 = GameObject.Find("star1").guiTexture;
-        star1.pixelInset = scaledRect(0, 0, star1.gameObject.guiTexture.pixelInset.width, star1.gameObject.guiTexture.pixelInset.height);
+        star1.pixelInset = scaledRect(0, 0, star1.pixelInset.width, star1.pixelInset.height);
 
         star2 = GameObject.Find("star2").guiTexture;
-        star2.pixelInset = scaledRect(0, 0, star2.gameObject.guiTexture.pixelInset.width, star2.gameObject.guiTexture.pixelInset.height);
+        star2.pixelInset = scaledRect(0, 0, star2.pixelInset.width, star2.pixelInset.height);
 
         star3 = GameObject.Find("star3").guiTexture;
-        star3.pixelInset = scaledRect(0, 0, star3.gameObject.guiTexture.pixelInset.width, star3.gameObject.guiTexture.pixelInset.height);
+        star3.pixelInset = scaledRect(0, 0, star3.pixelInset.width, star3.pixelInset.height);
 
         nextLevelBtn = GameObject.Find("nextLevelBtn").guiTexture;
-        guiControl.buttoncalculations((nextLevelBtn.gameObject.guiTexture.pixelInset.width), (nextLevelBtn.gameObject.guiTexture.pixelInset.height), 1280, 480);
+        guiControl.buttoncalculations(nextLevelBtn.pixelInset.width, nextLevelBtn.pixelInset.height, 1280, 480);
         nextLevelBtn.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         replayBtn = GameObject.Find("replayBtn").guiTexture;
-        guiControl.buttoncalculations((replayBtn.gameObject.guiTexture.pixelInset.width), (replayBtn.gameObject.guiTexture.pixelInset.height), 1280, 480);
+        guiControl.buttoncalculations(replayBtn.pixelInset.width, replayBtn.pixelInset.height, 1280, 480);
         replayBtn.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
 
         Invoke("ShakeComplete", 1f);

@@ -19,20 +19,20 @@ public class pausescreen : MonoBehaviour {
 
 		blurBoard.pixelInset = new Rect(0,0, Screen.width, Screen.height);
 		BoardMain = GameObject.Find("BoardMain").GetComponent<GUITexture>();
-		BoardMain.pixelInset = ScaleController.scaledRect(0,0, BoardMain.gameObject.guiTexture.pixelInset.width, BoardMain.gameObject.guiTexture.pixelInset.height);
+		BoardMain.pixelInset = ScaleController.scaledRect(0,0, BoardMain.pixelInset.width, BoardMain.pixelInset.height);
 
 		
 		resetBtn = GameObject.Find("retry").GetComponent<GUITexture>();
-		resetBtn.pixelInset = ScaleController.scaledRect(0,0, resetBtn.gameObject.guiTexture.pixelInset.width, resetBtn.gameObject.guiTexture.pixelInset.height);
+		resetBtn.pixelInset = ScaleController.scaledRect(0,0, resetBtn.pixelInset.width, resetBtn.pixelInset.height);
 		
 		homeBtn = GameObject.Find("home").GetComponent<GUITexture>();
-		homeBtn.pixelInset = ScaleController.scaledRect(0,0, homeBtn.gameObject.guiTexture.pixelInset.width, homeBtn.gameObject.guiTexture.pixelInset.height);
+		homeBtn.pixelInset = ScaleController.scaledRect(0,0, homeBtn.pixelInset.width, homeBtn.pixelInset.height);
 		
 		mGamesBtn = GameObject.Find("mgames").GetComponent<GUITexture>();
-		mGamesBtn.pixelInset = ScaleController.scaledRect(0,0, mGamesBtn.gameObject.guiTexture.pixelInset.width, mGamesBtn.gameObject.guiTexture.pixelInset.height);
+		mGamesBtn.pixelInset = ScaleController.scaledRect(0,0, mGamesBtn.pixelInset.width, mGamesBtn.pixelInset.height);
 
 		closeBtn = GameObject.Find("close").GetComponent<GUITexture>();
-		closeBtn.pixelInset = ScaleController.scaledRect(0,0, closeBtn.gameObject.guiTexture.pixelInset.width, closeBtn.gameObject.guiTexture.pixelInset.height);
+		closeBtn.pixelInset = ScaleController.scaledRect(0,0, closeBtn.pixelInset.width, closeBtn.pixelInset.height);
 	}
 	void Update()
 	{

@@ -50,33 +50,33 @@ public class settingsnew : MonoBehaviour {
 
 		
 		title = GameObject.Find("board").GetComponent<GUITexture>();
-		buttoncalculations(title.gameObject.guiTexture.pixelInset.width,title.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(title.pixelInset.width,title.pixelInset.height,1280,480);
 		title.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		lvltext = GameObject.Find("settingsTitle").GetComponent<GUITexture>();
-		buttoncalculations(lvltext.gameObject.guiTexture.pixelInset.width,lvltext.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(lvltext.pixelInset.width,lvltext.pixelInset.height,1280,480);
 		lvltext.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		home = GameObject.Find("home").GetComponent<GUITexture>();
-		buttoncalculations(home.gameObject.guiTexture.pixelInset.width,home.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(home.pixelInset.width,home.pixelInset.height,1280,480);
 		home.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 
 		mute = GameObject.Find("mute").GetComponent<GUITexture>();
-		buttoncalculations(mute.gameObject.guiTexture.pixelInset.width,mute.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(mute.pixelInset.width,mute.pixelInset.height,1280,480);
 		mute.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 
 		mgames = GameObject.Find("mgames").GetComponent<GUITexture>();
-		buttoncalculations(mgames.gameObject.guiTexture.pixelInset.width,mgames.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(mgames.pixelInset.width,mgames.pixelInset.height,1280,480);
 		mgames.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		facebook = GameObject.Find("fb").GetComponent<GUITexture>();
-		buttoncalculations(facebook.gameObject.guiTexture.pixelInset.width,facebook.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(facebook.pixelInset.width,facebook.pixelInset.height,1280,480);
 		facebook.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		googlePlusText = GameObject.Find("gplus").GetComponent<GUITexture>();
-		buttoncalculations(googlePlusText.gameObject.guiTexture.pixelInset.width,googlePlusText.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(googlePlusText.pixelInset.width,googlePlusText.pixelInset.height,1280,480);
 		googlePlusText.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		moreAtBribevia = GameObject.Find("moreAtTimu").GetComponent<GUITexture>();
-		buttoncalculations(moreAtBribevia.gameObject.guiTexture.pixelInset.width,moreAtBribevia.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(moreAtBribevia.pixelInset.width,moreAtBribevia.pixelInset.height,1280,480);
 		moreAtBribevia.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		fb = GameObject.Find("setting").GetComponent<GUITexture>();
-		buttoncalculations(fb.gameObject.guiTexture.pixelInset.width,fb.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(fb.pixelInset.width,fb.pixelInset.height,1280,480);
 		fb.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 		vehicle = GameObject.Find("vehicle").GetComponent<GUITexture>();
 		vehicle.pixelInset=new Rect(0,0,Screen.width/2,Screen.height/1.3f);

@@ -11,23 +11,23 @@ public class tryagainScreen : MonoBehaviour {
 		levelName = Application.loadedLevelName;
 		
 		tryagainText=GameObject.Find("tryagainText").guiTexture;
-		buttoncalculations(tryagainText.gameObject.guiTexture.pixelInset.width,tryagainText.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(tryagainText.pixelInset.width,tryagainText.pixelInset.height,1280,480);
 		tryagainText.pixelInset=new Rect(Screen.width/6.8f,Screen.height/2.1f,Screen.width/ydashval,Screen.width/zval);
 		
 		tryagainBtn=GameObject.Find("tryagainBtn").guiTexture;
-		buttoncalculations(tryagainBtn.gameObject.guiTexture.pixelInset.width,tryagainBtn.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(tryagainBtn.pixelInset.width,tryagainBtn.pixelInset.height,1280,480);
 		tryagainBtn.pixelInset=new Rect(Screen.width/7f,Screen.height/3.5f,Screen.width/ydashval,Screen.width/zval);
 		
 		tryagainHomeBtn=GameObject.Find("tryagainHomeBtn").guiTexture;
-		buttoncalculations(tryagainHomeBtn.gameObject.guiTexture.pixelInset.width,tryagainHomeBtn.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(tryagainHomeBtn.pixelInset.width,tryagainHomeBtn.pixelInset.height,1280,480);
 		tryagainHomeBtn.pixelInset=new Rect(Screen.width/2.93f,Screen.height/3.5f,Screen.width/ydashval,Screen.width/zval);
 		
 		tryMGamesBtn=GameObject.Find("tryMGamesBtn").guiTexture;
-		buttoncalculations(tryMGamesBtn.gameObject.guiTexture.pixelInset.width,tryMGamesBtn.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(tryMGamesBtn.pixelInset.width,tryMGamesBtn.pixelInset.height,1280,480);
 		tryMGamesBtn.pixelInset=new  Rect(Screen.width/6.4f,Screen.height/9f,Screen.width/ydashval,Screen.width/zval);
 		
 		tryAgainBoard=GameObject.Find("tryAgainBoard").guiTexture ;
-		buttoncalculations(tryAgainBoard.gameObject.guiTexture.pixelInset.width,tryAgainBoard.gameObject.guiTexture.pixelInset.height,1280,480);
+		buttoncalculations(tryAgainBoard.pixelInset.width,tryAgainBoard.pixelInset.height,1280,480);
 		tryAgainBoard.pixelInset=new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
 			
 	}
