@@ -380,8 +380,8 @@ public class JControlledCar : JCar {
 		levelfail = true;
 		
 		transform.GetComponent<AudioSource>().enabled = false;
-		Camera.main.GetComponent<AudioSource>().audio.clip = SoundManager.SharedInstance.aClip[3];
-		Camera.main.GetComponent<AudioSource>().audio.Play();
+		Camera.main.GetComponent<AudioSource>().clip = SoundManager.SharedInstance.aClip[3];
+		Camera.main.GetComponent<AudioSource>().Play();
 		disableLoadDrag = false;
 		tryAgainBg.SetActive(true);
 		isTryagainShowing=true;

@@ -39,7 +39,7 @@ public class Loading : MonoBehaviour {
     IEnumerator wait()
     {
         yield return new WaitForSeconds(2);
-        transform.GetComponent<AudioSource>().audio.Stop();
+        transform.GetComponent<AudioSource>().Stop();
         Application.LoadLevel(levelName);
     }
 
