@@ -6,7 +6,6 @@ public class newGameWinScript : MonoBehaviour {
 
 	float customWidth=1280f;
 	float customHeight=800f;
-	Rect returnRect;
 	
 	GUITexture levelUpText;
 	GUITexture goodJobText;
@@ -244,8 +243,7 @@ public class newGameWinScript : MonoBehaviour {
 		y=y*Screen.height/customHeight;
 		width=width*Screen.width/customWidth;
 		height=height*Screen.height/customHeight;
-		returnRect = new Rect(x,y,width,height);
-		return returnRect;
+		return new Rect(x,y,width,height);
 	}
 
 	void showEffect(){

@@ -27,7 +27,6 @@ public class newLevelComplete : MonoBehaviour {
 
     private float customWidth = 1280f;
     private float customHeight = 800f;
-    private Rect returnRect;
     private int setCurrentPosition;
     private float _totalSecs;
     private string text;
@@ -220,8 +219,7 @@ public class newLevelComplete : MonoBehaviour {
         y = (y * (Screen.height / customHeight));
         width = width * (Screen.width / customWidth);
         height = height * (Screen.height / customHeight);
-        returnRect = new Rect(x, y, width, height);
-        return returnRect;
+        return new Rect(x, y, width, height);
     }
     void showEffect() {
         setCurrentPosition++;
