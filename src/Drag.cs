@@ -31,9 +31,7 @@ public class Drag : MonoBehaviour {
 	{
 		
 		
-		Vector3 posotion=new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z);
-		Vector3 currentpos=Camera.main.ScreenToWorldPoint(posotion);
-		this.gameObject.transform.position=currentpos+offsetval;
+		this.gameObject.transform.position=Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,point.z))+offsetval;
 		
 	}
 
