@@ -35,12 +35,12 @@ public class Drag : MonoBehaviour {
 		
 	}
 
-	void OnCollisionEnter(Collision col1)
+	void OnCollisionEnter(Collision col)
 	{
-		if(col1.gameObject.name=="truck"||col1.gameObject.name=="base")
+		if(col.gameObject.name=="truck"||col.gameObject.name=="base")
 			ishit=true;
 		
-		if (col1.gameObject.name=="platform")
+		if (col.gameObject.name=="platform")
 				ishit=false;
 		
 	}

@@ -120,15 +120,15 @@ public class newMenuScript : MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 
 		if (Input.GetMouseButtonDown (0) && WebViewTest.ismoreGamesShowing == false) {
-			RaycastHit hit2;
-			if (Physics.Raycast (ray, out hit2, 100.0f)) {
-				if (hit2.collider.gameObject.name == "TEX_TAP_TO_PLAY") {
+			RaycastHit hit;
+			if (Physics.Raycast (ray, out hit, 100.0f)) {
+				if (hit.collider.gameObject.name == "TEX_TAP_TO_PLAY") {
 					Debug.Log ("on TEX_TAP_TO_PLAY");
 					if (isTapToPlay) {
 						Loading.levelName = "TruckSelection";
 						Application.LoadLevel("Loading");
 					}
-				} else if (hit2.collider.gameObject.name == "moregames") {
+				} else if (hit.collider.gameObject.name == "moregames") {
 					Debug.Log ("on moregames");
 					OBMENOAdsManager.Instance.ShowMoreGames();
 				}
