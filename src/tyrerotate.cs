@@ -1,21 +1,21 @@
 using UnityEngine;
 
 public class tyrerotate : MonoBehaviour {
-	GameObject[] tyre;
+	GameObject[] tyres;
 
 	// Use this for initialization
 	void Start () {
-	tyre=GameObject.FindGameObjectsWithTag("tyre");
+	tyres=GameObject.FindGameObjectsWithTag("tyre");
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		foreach (GameObject tyres in tyre) {		
+		foreach (GameObject tyre in tyres) {		
 			if(wpobstacle.tyrestop){
-				tyres.transform.Rotate(0,0,150*Time.deltaTime);
+				tyre.transform.Rotate(0,0,150*Time.deltaTime);
 			}
 			else{
-				tyres.transform.Rotate(0,0,0);
+				tyre.transform.Rotate(0,0,0);
 			}
 			
 		}
