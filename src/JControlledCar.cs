@@ -407,20 +407,20 @@ public class JControlledCar : JCar {
 		Time.timeScale = 0;
 	}
 	//OnTriggerEnter
-	void OnTriggerEnter(Collider cold){
-		if(cold.gameObject.name == "Cube1")
+	void OnTriggerEnter(Collider other){
+		if(other.gameObject.name == "Cube1")
 		{
 			cube1Hit = true;
 			print("tempCount"+tempCount);
 			
 		}
-		if(cold.gameObject.name == "Cube2")
+		if(other.gameObject.name == "Cube2")
 		{
 			cube2Hit = true;
 			print("tempCount"+tempCount);
 			
 		}
-		if(cold.gameObject.name == "Cube3")
+		if(other.gameObject.name == "Cube3")
 		{
 			cube3Hit = true;
 			print("tempCount"+tempCount);
@@ -428,15 +428,15 @@ public class JControlledCar : JCar {
 		}
 		// The trigger8 and trigger9 branches use showArr2 and showArr3, which Awake only finds on
 		// levels 4 and 10.
-		if(cold.gameObject.name == "trigger7")
+		if(other.gameObject.name == "trigger7")
 		{
 			showArr.SetActive(true);
 		}
-		else if(cold.gameObject.name == "trigger8")
+		else if(other.gameObject.name == "trigger8")
 		{
 			showArr2.SetActive(true);
 		}
-		else if(cold.gameObject.name == "trigger9")
+		else if(other.gameObject.name == "trigger9")
 		{
 			showArr3.SetActive(true);
 		}
@@ -445,13 +445,13 @@ public class JControlledCar : JCar {
 	/// Entry point for other scripts once the level is ready; the start button appears 0.2 s later.
 	/// </summary>
 	public void checkLoads(){
-		StartCoroutine(watiforstart());
+		StartCoroutine(waitforstart());
 	}
 	
 	public static float totalScoreNsr = 0;
 	
 	public static bool started = false;
-	IEnumerator watiforstart()
+	IEnumerator waitforstart()
 	{
 		showStart = false;
 		yield return new WaitForSeconds(0.2f);
@@ -500,7 +500,7 @@ public class JControlledCar : JCar {
 				// Unless helpIndex is already 1, it is set to 2 after 1.5 s.
 				if(newsmoothfollow.helpIndex != 1)
 				{
-					StartCoroutine(helpScreeShow());
+					StartCoroutine(helpScreenShow());
 				}
 				instructions.gameObject.SetActive(false);
 				InstructinBGBBlack.gameObject.SetActive(false);
@@ -509,7 +509,7 @@ public class JControlledCar : JCar {
 		}
 	}
 	
-	IEnumerator helpScreeShow()
+	IEnumerator helpScreenShow()
 	{
 		yield  return new WaitForSeconds(1.5f);
 		newsmoothfollow.helpIndex = 2;
@@ -523,14 +523,14 @@ public class JControlledCar : JCar {
 	void OnGUI()
 	{
 		
-		GUIStyle temptext12 = new GUIStyle();
-		temptext12.padding = new RectOffset(0,0,0,0);
+		GUIStyle camButtonStyle = new GUIStyle();
+		camButtonStyle.padding = new RectOffset(0,0,0,0);
 		myGUIStyle.font = myGameFont;
 		// The camera button is drawn only between the start tap and a level failure, the two
 		// places disableLoadDrag changes.
 		if(disableLoadDrag)  
 		{
-			if(GUI.Button(new Rect(Screen.width/77.53f+PauseController.SharedInstance.currentPositionX, Screen.height/46, Screen.width/9.75f, Screen.height/12f),camsymbol,temptext12))
+			if(GUI.Button(new Rect(Screen.width/77.53f+PauseController.SharedInstance.currentPositionX, Screen.height/46, Screen.width/9.75f, Screen.height/12f),camsymbol,camButtonStyle))
 			{
 				// Steps 2→3→4→2, so from the start value 3 it goes 4, 2, 3 and on.
 				if(camview < 4)
