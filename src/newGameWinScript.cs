@@ -32,7 +32,7 @@ public class newGameWinScript : MonoBehaviour {
 	bool draw3Stars;
 	bool draw1Stars;
 	public static int levelscore = 0;
-	int setCurrentPosition=0;
+	int starsShown=0;
 	float _totalSecs;
 	string text;
 	void Awake()
@@ -161,7 +161,7 @@ public class newGameWinScript : MonoBehaviour {
 			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,unlocklevel);
 		}
 		
-		setCurrentPosition = 0;
+		starsShown = 0;
 		
 		levelUpText = GameObject.Find("levelUpText").guiTexture;
 		
@@ -248,9 +248,9 @@ public class newGameWinScript : MonoBehaviour {
 
 	void showEffect(){
 		
-		setCurrentPosition++;
+		starsShown++;
 
-		switch (setCurrentPosition)
+		switch (starsShown)
 		{
 		case 1:	stars[0].SetActive(true);break;
 		case 2: stars[1].SetActive(true);break;

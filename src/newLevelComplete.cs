@@ -27,7 +27,7 @@ public class newLevelComplete : MonoBehaviour {
 
     private float customWidth = 1280f;
     private float customHeight = 800f;
-    private int setCurrentPosition;
+    private int starsShown;
     private float _totalSecs;
     private string text;
     public static bool cameFromLevelCompeter;
@@ -150,7 +150,7 @@ public class newLevelComplete : MonoBehaviour {
             PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, unlocklevel);
         }
 
-        setCurrentPosition = 0;
+        starsShown = 0;
 
         levelUpText = GameObject.Find("levelUpText").guiTexture;
         levelUpText.pixelInset = scaledRect(0, 0, levelUpText.pixelInset.width, levelUpText.pixelInset.height);
@@ -222,8 +222,8 @@ public class newLevelComplete : MonoBehaviour {
         return new Rect(x, y, width, height);
     }
     void showEffect() {
-        setCurrentPosition++;
-        switch (setCurrentPosition) {
+        starsShown++;
+        switch (starsShown) {
             case 1:
                 stars[0].SetActive(true);
                 break;
