@@ -1,4 +1,4 @@
-// The scenes and Resources of the game, built from the first commit's scripts as Unity's scene files
+// The scenes and Resources of the game, built from its scripts in src/ as Unity's scene files
 // would place them. Art is a blank placeholder: a texture, clip or material is only a name.
 using UnityEngine;
 
